@@ -40,12 +40,17 @@ namespace UnityEngine
         public static void runFrame(float deltaTime)
         {
             Time.deltaTime = deltaTime;
-            foreach (MonoBehaviour b in behaviours())
+            // Objects made by a Start are started in the same frame.
+            List<MonoBehaviour> pending;
+            while ((pending = behaviours().FindAll(b => !b.started)).Count > 0)
             {
-                if (!b.started && b.gameObject.activeInHierarchy)
+                foreach (MonoBehaviour b in pending)
                 {
-                    b.started = true;
-                    call(b, "Start");
+                    if (!b.started && b.gameObject.activeInHierarchy)
+                    {
+                        b.started = true;
+                        call(b, "Start");
+                    }
                 }
             }
             foreach (MonoBehaviour b in behaviours())
