@@ -29,6 +29,7 @@ public static class Commands
             return null;
         }
         float x = 0, y = 0;
+        int row = 0, col = 0;
         bool numbers = words.Length == 3 && float.TryParse(words[1], NumberStyles.Float, CultureInfo.InvariantCulture, out x)
             && float.TryParse(words[2], NumberStyles.Float, CultureInfo.InvariantCulture, out y);
         string answer = null;
@@ -38,14 +39,14 @@ public static class Commands
                 answer = show();
                 break;
             case "tile":
-                if (!numbers)
+                if (words.Length != 3 || !int.TryParse(words[1], out row) || !int.TryParse(words[2], out col))
                 {
                     return "usage: tile ROW COLUMN";
                 }
-                Chukapi tile = Array.Find(UnityEngine.Object.FindObjectsOfType<Chukapi>(), c => c.row == (int)x && c.col == (int)y);
+                Chukapi tile = Array.Find(UnityEngine.Object.FindObjectsOfType<Chukapi>(), c => c.row == row && c.col == col);
                 if (tile == null)
                 {
-                    return "no tile on the screen at " + (int)x + " " + (int)y;
+                    return "no tile on the screen at " + row + " " + col;
                 }
                 tile.GetComponent<Button>().onClick.Invoke();
                 break;
