@@ -30,8 +30,6 @@ public static class Commands
         }
         float x = 0, y = 0;
         int row = 0, col = 0;
-        bool numbers = words.Length == 3 && float.TryParse(words[1], NumberStyles.Float, CultureInfo.InvariantCulture, out x)
-            && float.TryParse(words[2], NumberStyles.Float, CultureInfo.InvariantCulture, out y);
         string answer = null;
         switch (words[0])
         {
@@ -51,17 +49,17 @@ public static class Commands
                 tile.GetComponent<Button>().onClick.Invoke();
                 break;
             case "area":
-                if (!numbers)
+                if (words.Length != 3 || !number(words[1], out x) || !number(words[2], out y))
                 {
                     return "usage: area X Y";
                 }
-                PlayArea playArea = Array.Find(UnityEngine.Object.FindObjectsOfType<PlayArea>(), p => true);
-                if (playArea == null)
+                PlayArea[] playAreas = UnityEngine.Object.FindObjectsOfType<PlayArea>();
+                if (playAreas.Length == 0)
                 {
                     return "no play area on the screen";
                 }
                 Input.mousePosition = new Vector3(x, y, 0);
-                playArea.GetComponent<Button>().onClick.Invoke();
+                playAreas[0].GetComponent<Button>().onClick.Invoke();
                 break;
             case "rclick":
                 Input.mouseButtonDown = 1;
@@ -75,7 +73,7 @@ public static class Commands
                 button.onClick.Invoke();
                 break;
             case "slide":
-                Slider slider = words.Length == 3 && float.TryParse(words[2], NumberStyles.Float, CultureInfo.InvariantCulture, out y)
+                Slider slider = words.Length == 3 && number(words[2], out y)
                     ? Array.Find(UnityEngine.Object.FindObjectsOfType<Slider>(), s => s.name == words[1]) : null;
                 if (slider == null)
                 {
@@ -91,7 +89,7 @@ public static class Commands
                 Input.keyUp = KeyCode.Escape;
                 break;
             case "wait":
-                if (words.Length != 2 || !float.TryParse(words[1], NumberStyles.Float, CultureInfo.InvariantCulture, out x) || x < 0)
+                if (words.Length != 2 || !number(words[1], out x) || x < 0)
                 {
                     return "usage: wait SECONDS";
                 }
@@ -105,6 +103,11 @@ public static class Commands
         }
         frame();
         return answer;
+    }
+
+    static bool number(string word, out float value)
+    {
+        return float.TryParse(word, NumberStyles.Float, CultureInfo.InvariantCulture, out value);
     }
 
     /// <summary>

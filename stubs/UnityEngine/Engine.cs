@@ -55,7 +55,7 @@ namespace UnityEngine
             }
             foreach (MonoBehaviour b in behaviours())
             {
-                if (b.started && b.gameObject.activeInHierarchy && !b.gameObject.destroyed)
+                if (b.started && b.gameObject.activeInHierarchy)
                 {
                     call(b, "Update");
                 }

@@ -219,7 +219,7 @@ namespace UnityEngine
 
         public static GameObject FindGameObjectWithTag(string tag)
         {
-            return Engine.objects.Find(go => go.tag == tag && go.activeInHierarchy && !go.destroyed);
+            return Engine.objects.Find(go => go.tag == tag && go.activeInHierarchy);
         }
     }
 
