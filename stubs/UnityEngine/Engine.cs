@@ -46,7 +46,7 @@ namespace UnityEngine
             {
                 foreach (MonoBehaviour b in pending)
                 {
-                    if (!b.started && b.gameObject.activeInHierarchy)
+                    if (b.gameObject.activeInHierarchy)
                     {
                         b.started = true;
                         call(b, "Start");
