@@ -84,6 +84,11 @@ public class GameController : MonoBehaviour {
 			GameUtils.randomMap(maps);
 		}
 
+		SetupUI setup = SetupUI.getSetupUI();
+		if(setup != null) {
+			setup.doLayout(maps);
+		}
+
 		onPause(false);
 	}
 

@@ -33,6 +33,7 @@ public class JobTests
         Board.getBoard().addScore(12);
         Board.getBoard().addLives(-3);
         BgChanger.GetBgChanger().changeBg(5);
+        UnityEngine.Random.InitState(12); // the first layout of this new game has no move
         string output = Play.run("press btnMenu", "press btnNewGame");
         Assert.Contains("startapp: banner shown", output);
         Assert.Equal(new[] { "Lv: 1", "Lives: 10", "Score: 0" }, new[] { Play.text("txtLevel"), Play.text("txtLives"), Play.text("txtScore") });
@@ -43,6 +44,8 @@ public class JobTests
         Assert.Equal(16, tiles.Length);
         Assert.All(tiles.GroupBy(t => t), g => Assert.Equal(0, g.Count() % 2));
         Assert.False(GameUtils.isNoWay(Play.maps));
+        Transform grid = GameObject.FindGameObjectWithTag(Tags.ENV).transform;
+        Assert.Equal(Play.board().Split(' ', '/'), Enumerable.Range(0, grid.childCount).Select(i => grid.GetChild(i).GetComponent<Chukapi>().getID().ToString()));
         Assert.Equal(new Vector3(20, 140, 0).ToString(), Play.at(1, 1).transform.position.ToString());
         Assert.Equal(new Vector3(140, 20, 0).ToString(), Play.at(4, 4).transform.position.ToString());
     }
