@@ -9,10 +9,9 @@ public static class Program
     {
         int rows = 10, columns = 18, seed = 0;
         if ((args.Length != 0 && args.Length != 2 && args.Length != 3) || (args.Length >= 2 && (!int.TryParse(args[0], out rows) || !int.TryParse(args[1], out columns)))
-            || (args.Length == 3 && !int.TryParse(args[2], out seed)) || rows < 4 || columns < 4 || (rows - 2) * (columns - 2) % 2 != 0)
+            || (args.Length == 3 && !int.TryParse(args[2], out seed)) || rows < 4 || columns < 4)
         {
-            // The game lays out its tiles in pairs: the (rows-2) x (columns-2) tiles must be even.
-            Console.WriteLine("usage: [rows columns [seed]], at least 4 x 4, with an even number of tiles (rows-2) x (columns-2)");
+            Console.WriteLine("usage: [rows columns [seed]], at least 4 x 4");
             return 2;
         }
         if (args.Length == 3)

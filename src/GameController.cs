@@ -138,7 +138,7 @@ public class GameController : MonoBehaviour {
 					}
 
 					int type = -1;
-					if(!isBorder) {
+					if(!isBorder && list2.Count > 0) {
 						// Takes tiles from the end of the shuffled list, which is cheaper to
 						// remove.
 						type = (int)list2[list2.Count-1];
@@ -146,7 +146,7 @@ public class GameController : MonoBehaviour {
 
 					GameObject go = makeGO(type, i, j);
 					maps[i][j] = go;
-					if(!isBorder) {
+					if(type >= 0) {
 						list2.RemoveAt(list2.Count-1);
 					}
 				}
@@ -630,7 +630,7 @@ public class GameController : MonoBehaviour {
 		}
 
 		// 2 by 2 pair
-		for(int i=0; list.Count > 0 && i<=NumberOfExtra; i++) {
+		for(int i=0; list.Count > 1 && i<=NumberOfExtra; i++) {
 			// The type is picked from 0 to 35; ids outside the icon range display as hidden.
 			int n = Random.Range(0, 36); // type
 			int index = Random.Range(0, list.Count - 1);

@@ -698,8 +698,7 @@ class GameUtils
 	}
 
 	/// <summary>
-	/// Returns the first joinable pair found, or an empty list. A failed partner is dropped from
-	/// the list, so later tiles never try it.
+	/// Returns the first joinable pair found, or an empty list.
 	/// </summary>
 	public static ArrayList findPath (GameObject[][] maps)
 	{
@@ -728,9 +727,6 @@ class GameUtils
 				if (result.Count > 0) {
 					return result;
 				}
-				list.RemoveAt (j);
-				// Step back so the tile that slid into slot j is not skipped.
-				j--;
 			}
 		}
 		return result;

@@ -12,7 +12,7 @@ public class ScoreBoard : MonoBehaviour {
 		if (slots == null || slots.Length == 0) {
 			return;
 		}
-		int lastSequence = PlayerPrefs.GetInt(PREFIX_LAST_SEQUENCE, 0);
+		int lastSequence = PlayerPrefs.GetInt(PREFIX_LAST_SEQUENCE, -1);
 		for(int i=0; i < slots.Length; ++i){
 			// Keys are SCB01..SCB08, then SCB9, SCB10; slot numbers below 9 get a leading zero.
 			int score = PlayerPrefs.GetInt(PREFIX_SCB + ((i+1) < 9 ? "0" : string.Empty) + (i+1));

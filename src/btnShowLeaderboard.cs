@@ -37,6 +37,9 @@ public class btnShowLeaderboard : MonoBehaviour {
         {
             showLeaderboard();
         }
+        else {
+            processing = false;
+        }
     }
     public void showLeaderboard()
     {

@@ -48,6 +48,8 @@ public class JobTests
         Assert.Equal(Play.board().Split(' ', '/'), Enumerable.Range(0, grid.childCount).Select(i => grid.GetChild(i).GetComponent<Chukapi>().getID().ToString()));
         Assert.Equal(new Vector3(20, 140, 0).ToString(), Play.at(1, 1).transform.position.ToString());
         Assert.Equal(new Vector3(140, 20, 0).ToString(), Play.at(4, 4).transform.position.ToString());
+        Play.start(5, 5); // nine cells: one stays empty
+        Assert.Equal(8, Play.tiles().Length);
     }
 
     [Fact]
@@ -197,6 +199,40 @@ public class JobTests
         string output = Play.run("press btnMenu", "press btnShowLeaderboard");
         Assert.Contains("leaderboard " + GPGSIds.leaderboard_highscore + ": reported 1 for LocalPlayer", output);
         Assert.Contains("1. LocalPlayer 1", output);
+        Play.run("press btnResume", "press btnMenu");
+        CancelledSignIn cancelled = new CancelledSignIn();
+        Social.Active = cancelled;
+        Play.run("press btnShowLeaderboard", "press btnShowLeaderboard");
+        Assert.Equal(2, cancelled.tries);
+    }
+
+    /// <summary>
+    /// A sign-in that the player cancels.
+    /// </summary>
+    class CancelledSignIn : UnityEngine.SocialPlatforms.ISocialPlatform, UnityEngine.SocialPlatforms.ILocalUser
+    {
+        public int tries;
+
+        public UnityEngine.SocialPlatforms.ILocalUser localUser
+        {
+            get { return this; }
+        }
+
+        public bool authenticated
+        {
+            get { return false; }
+        }
+
+        public void Authenticate(Action<bool> callback)
+        {
+            tries++;
+            callback(false);
+        }
+
+        public void ReportScore(long score, string board, Action<bool> callback)
+        {
+            callback(false);
+        }
     }
 
     [Fact]

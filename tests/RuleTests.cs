@@ -98,6 +98,9 @@ public class RuleTests
         string[] added = Enumerable.Range(0, before.Length).Where(i => before[i] == "." && after[i] != ".").Select(i => after[i]).ToArray();
         Assert.Equal(4, added.Length);
         Assert.All(added.GroupBy(t => t), g => Assert.Equal(0, g.Count() % 2));
+        gameController = Play.start(5, 5, ". . ./. . ./. . .");
+        gameController.addExtra(4); // five pairs wanted, four fit
+        Assert.Equal(8, Play.tiles().Length);
     }
 
     [Theory]
