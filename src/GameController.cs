@@ -41,6 +41,8 @@ public class GameController : MonoBehaviour {
 
 	// start new game
 	public void newGame() {
+		// A game that has ended has already put its score on the scoreboard in endgame().
+		bool scoreSubmitted = gameEnded;
 		gameEnded = false;
 		AdController.showBanner();
 		timeExtraAdded = 0;
@@ -62,7 +64,7 @@ public class GameController : MonoBehaviour {
 		// recorded.
 		ScoreBoard scoreboard = ScoreBoard.getScoreBoard();
 		if(scoreboard != null) {
-			if(board != null) {
+			if(board != null && !scoreSubmitted) {
 				scoreboard.validSequence(board.getScore());
 			}
 			scoreboard.updateScoreBoard();

@@ -24,6 +24,8 @@ public class JobTests
         Assert.Equal(caption, menu.transform.FindChild("Caption").GetComponent<Text>().text);
         Assert.False(menu.transform.FindChild("btnResume").gameObject.activeSelf);
         Assert.Equal(1, PlayerPrefs.GetInt(ScoreBoard.PREFIX_SCB + "01"));
+        Play.run("press btnNewGame");
+        Assert.Equal(new[] { "1*", "" }, Play.scoreBoard().Take(2));
     }
 
     [Fact]
@@ -116,8 +118,8 @@ public class JobTests
         Play.start(4, 4, "1 1/. .");
         GameUtils.currentLevel = 11;
         Assert.Contains("sound: GameCompleted", Play.run("tile 1 1", "tile 1 2"));
-        assertEndMenu("GAME COMPLETED");
         Assert.Equal("background11", BgChanger.GetBgChanger().GetComponent<MeshRenderer>().material.name);
+        assertEndMenu("GAME COMPLETED");
     }
 
     [Fact]
