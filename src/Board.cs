@@ -14,9 +14,9 @@ public class Board : MonoBehaviour {
 
 	// Use this for initialization
 	void Start () {
-		txtLives = ((Transform)transform.FindChild("txtLives")).GetComponent<Text>();
-		txtScore = ((Transform)transform.FindChild("txtScore")).GetComponent<Text>();
-		txtLevel = ((Transform)transform.FindChild("txtLevel")).GetComponent<Text>();
+		txtLives = transform.FindChild("txtLives").GetComponent<Text>();
+		txtScore = transform.FindChild("txtScore").GetComponent<Text>();
+		txtLevel = transform.FindChild("txtLevel").GetComponent<Text>();
 
 		reset();
 	}

@@ -40,7 +40,7 @@ public class Chukapi : MonoBehaviour {
 	void Update () {
 		// Grows the icon scale from 0 toward 1. At speed 2 the pop-in takes about half a second.
 		if(startAnimation) {
-			Vector3 scale = ((RectTransform)icon.transform).localScale;
+			Vector3 scale = icon.transform.localScale;
 			scale.x += Time.deltaTime * animationSpeed;
 			scale.y += Time.deltaTime * animationSpeed;
 			if(scale.x >= 1 || scale.y >= 1) {
@@ -49,7 +49,7 @@ public class Chukapi : MonoBehaviour {
 				startAnimation = false;
 			}
 
-			((RectTransform)icon.transform).localScale = scale;
+			icon.transform.localScale = scale;
 		}
 	}
 
@@ -59,10 +59,10 @@ public class Chukapi : MonoBehaviour {
 	public void makeAnimation() {
 		startAnimation = true;
 		if(icon != null) {
-			Vector3 scale = ((RectTransform)icon.transform).localScale;
+			Vector3 scale = icon.transform.localScale;
 			scale.x = 0;
 			scale.y = 0;
-			((RectTransform)icon.transform).localScale = scale;
+			icon.transform.localScale = scale;
 		}
 	}
 

@@ -48,7 +48,7 @@ public class MenuManager : MonoBehaviour {
 		if (s_cache == null) {
 			GameObject obj = GameObject.FindGameObjectWithTag (Tags.MENUMANAGER);
 			if (obj != null) {
-				s_cache = (MenuManager)obj.GetComponent<MenuManager> ();
+				s_cache = obj.GetComponent<MenuManager> ();
 			}
 		}
 		return s_cache;

@@ -30,7 +30,7 @@ public class PlayArea : MonoBehaviour
 		if (s_cache == null) {
 			GameObject obj = GameObject.FindGameObjectWithTag (Tags.PLAYAREA);
 			if (obj != null) {
-				s_cache = (PlayArea)obj.GetComponent<PlayArea> ();
+				s_cache = obj.GetComponent<PlayArea> ();
 			}
 		}
 		return s_cache;

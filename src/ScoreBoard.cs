@@ -33,7 +33,7 @@ public class ScoreBoard : MonoBehaviour {
 		if (s_cache == null) {
 			GameObject obj = GameObject.FindGameObjectWithTag (Tags.SCOREBOARD);
 			if (obj != null) {
-				s_cache = (ScoreBoard)obj.GetComponent<ScoreBoard> ();
+				s_cache = obj.GetComponent<ScoreBoard> ();
 			}
 		}
 		return s_cache;
