@@ -278,8 +278,7 @@ public class GameController : MonoBehaviour {
 		while(GameUtils.isNoWay(maps)) {
 			isChanged = true;
 
-			bool bFlag = makeMapChanges();
-			if(!bFlag) {
+			if(!makeMapChanges()) {
 				break;
 			}
 		}
@@ -330,13 +329,11 @@ public class GameController : MonoBehaviour {
 				g1 = go;
 			} else if(g1 != null) {
 				Chukapi chukapi1 = g1.GetComponent<Chukapi>();
-				Chukapi chukapi2 = go.GetComponent<Chukapi>();
 				// Clicking the same tile again cancels the selection.
-				if(chukapi2 != null && chukapi1.row == chukapi2.row && chukapi1.col == chukapi2.col) { // selected same chukapi?
+				if(chukapi1.row == chukapi.row && chukapi1.col == chukapi.col) { // selected same chukapi?
 					deselect();
 				} else if(g2 == null) {
-					Chukapi _chukapi = go.GetComponent<Chukapi>();
-					if(_chukapi.getID() < 0) { // invalid selection
+					if(chukapi.getID() < 0) { // invalid selection
 						deselect();
 						return;
 					}
@@ -347,7 +344,7 @@ public class GameController : MonoBehaviour {
 					if(listOfValidPath.Count > 0) {
 						drawValidPath(listOfValidPath);
 
-						_chukapi = g1.GetComponent<Chukapi>();
+						Chukapi _chukapi = g1.GetComponent<Chukapi>();
 						int x1 = _chukapi.col;
 						int y1 = _chukapi.row;
 						_chukapi.destroy();
@@ -637,19 +634,17 @@ public class GameController : MonoBehaviour {
 			int n = Random.Range(0, 36); // type
 			int index = Random.Range(0, list.Count - 1);
 			GameObject go = (GameObject)list[index];
-			Chukapi chukapi = go.GetComponent<Chukapi>();
 
 			list.RemoveAt(index); // turn on first chukapi
 
 			// set first chukapi
-			chukapi = go.GetComponent<Chukapi>();
+			Chukapi chukapi = go.GetComponent<Chukapi>();
 			chukapi.setID(n);
 			chukapi.makeAnimation();
 
 			// turn on another similar chukapi type
 			index = Random.Range(0, list.Count - 1);
 			go = (GameObject)list[index];
-			chukapi = go.GetComponent<Chukapi>();
 
 			list.RemoveAt(index);
 

@@ -50,8 +50,7 @@ class GameUtils
 		Chukapi two = chukapi1.row < chukapi2.row ? chukapi2 : chukapi1;
 
 		for (int l = start; l <= end; l++) {
-			bool b1 = checkHorizontal (maps, chukapi1.getID (), l, chukapi1.col, chukapi2.col, one, two);
-			if (b1) {
+			if (checkHorizontal (maps, chukapi1.getID (), l, chukapi1.col, chukapi2.col, one, two)) {
 				float tmp = getDistanceOfPath (new Vector3 (chukapi1.row, chukapi1.col, 0), new Vector3 (l, chukapi1.col, 0),
 					new Vector3 (l, chukapi2.col, 0), new Vector3 (chukapi2.row, chukapi2.col, 0));
 				bool isChange = false;
@@ -93,8 +92,7 @@ class GameUtils
 		two = (chukapi1.col < chukapi2.col ? chukapi1 : chukapi2);
 
 		for (int l = start; l <= end; l++) {
-			bool b1 = checkVertical (maps, chukapi1.getID (), l, chukapi1.row, chukapi2.row, one, two);
-			if (b1) {
+			if (checkVertical (maps, chukapi1.getID (), l, chukapi1.row, chukapi2.row, one, two)) {
 				float tmp = getDistanceOfPath (new Vector3 (chukapi1.row, chukapi1.col, 0), new Vector3 (chukapi1.row, l, 0),
 					new Vector3 (chukapi2.row, l, 0), new Vector3 (chukapi2.row, chukapi2.col, 0));
 				bool isChange = false;

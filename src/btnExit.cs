@@ -2,7 +2,6 @@ using UnityEngine;
 using UnityEngine.UI;
 
 public class btnExit : MonoBehaviour {
-    static UnityEngine.Events.UnityAction exitAction;
     void Start()
     {
         // Needs a Button on the same GameObject, or Start throws here.
