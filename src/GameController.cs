@@ -569,7 +569,7 @@ public class GameController : MonoBehaviour {
 		endgame();
 	}
 
-	private bool PAUSE_ON;
+	private bool pauseOn;
 
 	public void onPause(bool pause) {
 		GameManager gameManager = GameManager.getGameManager();
@@ -583,11 +583,11 @@ public class GameController : MonoBehaviour {
 			setup.gameObject.SetActive(!pause);
 		}
 
-		PAUSE_ON = pause;
+		pauseOn = pause;
 	}
 
 	public bool isPause() {
-		return PAUSE_ON;
+		return pauseOn;
 	}
 
 	public void updateSelection() {
