@@ -12,9 +12,6 @@ public class Config {
 
 	public static int INITIAL_LIVES = 10;
 
-	/// <summary>
-	/// A Vector3 holding three float components, with 1.0 for z.
-	/// </summary>
 	public static Vector3 IMG_PIKACHU_SIZE = new Vector3(23.75f, 28.175f, 1.0f);
 
 }
